@@ -2432,6 +2432,14 @@ namespace WindowsApplication1
             else
                 iCommand=VC_FlashCapture;
             //*************************************************
+
+            // Like the capture sharpness, the Scale Pixels size takes effect on the next capture.
+            if(radioScalePixels.Checked)
+            {
+                iCapturedScaleWidth = Convert.ToInt32(txtCapturedScaleWidth.Text);
+                iCapturedScaleHeight = Convert.ToInt32(txtCapturedScaleHeight.Text);
+                MelneFen_Control(VC_ScaleCapturedImage,iCapturedScaleWidth,iCapturedScaleHeight,0,0);
+            }
         
             ImageHandle = MelneFen_Control(iCommand,CaptureSharpness,iPreview,0,iCaptureType);
             
@@ -2630,6 +2638,8 @@ namespace WindowsApplication1
             
             iHScale = iHSize;
             iVScale = iVSize;
+            DisplayVideoWindow.iHSize = iHSize;
+            DisplayVideoWindow.iVSize = iVSize;
 
             iXCropStart = Convert.ToInt32(txtXCrop.Text);
             iYCropStart = Convert.ToInt32(txtYCrop.Text);
@@ -2673,6 +2683,8 @@ namespace WindowsApplication1
             
             iHScale = iHSize;
             iVScale = iVSize;
+            DisplayVideoWindow.iHSize = iHSize;
+            DisplayVideoWindow.iVSize = iVSize;
 
             iXCropStart = Convert.ToInt32(txtXCrop.Text);
             iYCropStart = Convert.ToInt32(txtYCrop.Text);
@@ -2712,6 +2724,8 @@ namespace WindowsApplication1
             
             iHScale = iHSize;
             iVScale = iVSize;
+            DisplayVideoWindow.iHSize = iHSize;
+            DisplayVideoWindow.iVSize = iVSize;
 
             iXCropStart = Convert.ToInt32(txtXCrop.Text);
             iYCropStart = Convert.ToInt32(txtYCrop.Text);
@@ -2798,8 +2812,8 @@ namespace WindowsApplication1
         {
             if(radioScalePixels.Checked)
             {
-                // Only the text boxes are enabled here. No scale is sent to the device from this
-                // handler.
+                // Only the text boxes are enabled here. The typed size is sent with the next
+                // capture, in btnCapture_Click.
                 txtCapturedScaleWidth.Enabled = true;
                 txtCapturedScaleHeight.Enabled = true;
             }

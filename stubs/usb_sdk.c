@@ -68,7 +68,6 @@ static void stop(int *axis)
 static void move(int *axis, int direction, int speed, int rate, int min, int max)
 {
     stop(NULL);
-    v.ZoomSpeed = speed;
     motionAxis = axis;
     motionFrom = *axis;
     motionDirection = direction;
@@ -159,8 +158,10 @@ static int capture(int sharpness, int preview, int type)
 {
     int width = scaleWidth || scaleHeight ? scaleWidth : v.CropWidth;
     int height = scaleWidth || scaleHeight ? scaleHeight : v.CropHeight;
-    int answer = type == 0 ? capture_dib(width, height) : type == 1 ? capture_ddb(width, height) : 1;
     v.ImageSharpness = clamp(sharpness, 200, 999);
+    if (width < 1 || height < 1)          /* refused: no handle for a DIB or DDB, else an error */
+        return type < 2 ? 0 : -6;
+    int answer = type == 0 ? capture_dib(width, height) : type == 1 ? capture_ddb(width, height) : 1;
     if (preview && answer)
         kept = answer;
     return answer;
@@ -188,7 +189,7 @@ static int control(int msg, int p1, int p2, int p3, int p4)
     if (!opened && msg != 0)
         return -1;
     switch (msg) {
-    case 0: if (!p1) return -2; opened = 1; return 1;                              /* InitSystem */
+    case 0: if (!p1) return -2; opened = 1; scaleWidth = scaleHeight = 0; return 1;   /* InitSystem */
     case 1: if (p3 < 1 || p4 < 1) return -3; video = 1; frozen = 0; return 1;       /* DisplayVideo */
     case 2: if (p2 == 1) video = 0; else frozen = p1 == 0; return 1;                /* Freeze */
     case 3: video = 0; return 1;                                                    /* NoVideoDisplay */
