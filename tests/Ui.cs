@@ -36,6 +36,13 @@ namespace WindowsApplication1.Tests
             return form;
         }
 
+        /// <summary>Runs a test on a form that has been through Init System, then closes it.</summary>
+        public static void WithInit(Action<Form1> test)
+        {
+            var form = Init();
+            try { test(form); } finally { Quit(form); }
+        }
+
         public static void Quit(Form1 form)
         {
             var video = Video(form);
@@ -55,17 +62,30 @@ namespace WindowsApplication1.Tests
             return Get<Dialog>(form, "DisplayVideoWindow");
         }
 
+        public static string Text(Form1 form, string control)
+        {
+            return Get<Control>(form, control).Text;
+        }
+
+        public static void Type(Form1 form, string control, object value)
+        {
+            var box = Get<Control>(form, control);
+            if (box is NumericUpDown)
+                ((NumericUpDown)box).Value = Convert.ToDecimal(value);
+            else
+                box.Text = value.ToString();
+            Application.DoEvents();
+        }
+
         public static void Click(Form1 form, string button)
         {
             var control = Get<Control>(form, button);   // a Button or a RadioButton
-            control.GetType().GetMethod("PerformClick").Invoke(control, null);
-            Application.DoEvents();
+            Closing(() => control.GetType().GetMethod("PerformClick").Invoke(control, null));
         }
 
         public static void Raise(Control control, string method, EventArgs e)
         {
-            typeof(Control).GetMethod(method, Any).Invoke(control, new object[] { e });
-            Application.DoEvents();
+            Closing(() => typeof(Control).GetMethod(method, Any).Invoke(control, new object[] { e }));
         }
 
         public static void Press(Form1 form, string button, int holdMilliseconds)
@@ -97,8 +117,17 @@ namespace WindowsApplication1.Tests
             return values;
         }
 
-        /// <summary>Runs an action, closing each message box it shows; returns their texts.</summary>
+        static List<string> expected;   // the message boxes a test waits for, else null
+
+        /// <summary>Runs an action and returns the texts of the message boxes it showed.</summary>
         public static List<string> Messages(Action action)
+        {
+            expected = new List<string>();
+            try { action(); return expected; } finally { expected = null; }
+        }
+
+        /// <summary>Runs an action, closing each message box it shows: one not waited for fails.</summary>
+        static void Closing(Action action)
         {
             var texts = new List<string>();
             var timer = new Timer { Interval = 50 };
@@ -113,7 +142,11 @@ namespace WindowsApplication1.Tests
             };
             timer.Start();
             try { action(); } finally { timer.Dispose(); }
-            return texts;
+            Application.DoEvents();
+            if (expected != null)
+                expected.AddRange(texts);
+            else
+                Assert.Empty(texts);
         }
 
         [DllImport("libc")] static extern int dup(int fd);
