@@ -45,7 +45,11 @@ namespace WindowsApplication1.Tests
                 Assert.True(video.Visible);
                 Assert.Equal(new Size(values.ReturnCropWidth, values.ReturnCropHeight), video.ClientSize);
                 Assert.Equal(form.Location.X + form.Width + 2, video.Location.X);
+                Assert.Equal(values.ReturnLiveRed, (int)Ui.Get<NumericUpDown>(form, "RedUpDown").Value);
+                Assert.Equal(values.ReturnLiveBlue, (int)Ui.Get<NumericUpDown>(form, "BlueUpDown").Value);
                 Assert.Equal(values.ReturnColorLevel, (int)Ui.Get<NumericUpDown>(form, "ColorUpDown").Value);
+                Assert.Equal(values.ReturnRedPaint.ToString(), Ui.Text(form, "textBoxRedColorCorrection"));
+                Assert.Equal(values.ReturnFlashCorrection == 1, Ui.Get<RadioButton>(form, "radioButtonCorrectionOn").Checked);
                 Assert.Equal(values.ReturnCameraSharpness, (int)Ui.Get<NumericUpDown>(form, "numericUpDownLiveSharpness").Value);
                 Assert.Equal(values.ReturnImageSharpness, (int)Ui.Get<NumericUpDown>(form, "numericUpDownCaptureSharpness").Value);
                 Assert.Equal(values.ReturnLiveIrisLevel, Ui.Get<ScrollBar>(form, "hScrollBarSetLiveBrightness").Value);
