@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using WindowsApplication1;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
