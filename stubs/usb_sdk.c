@@ -64,7 +64,13 @@ static void stop(int *axis)
         motionAxis = NULL;
 }
 
-/* speed: 0 slow, 1 normal, 2 fast; each step doubles the rate. */
+/* The speed of a motion command: 0 slow, 1 normal, 2 fast. */
+static int speed(int msg, int normal, int fast)
+{
+    return msg == normal ? 1 : msg == fast ? 2 : 0;
+}
+
+/* Each speed step doubles the rate. */
 static void move(int *axis, int direction, int speed, int rate, int min, int max)
 {
     stop(NULL);
@@ -195,12 +201,12 @@ static int control(int msg, int p1, int p2, int p3, int p4)
     case 3: video = 0; return 1;                                                    /* NoVideoDisplay */
     case 4: case 7: return capture(p1, p2, p4);                                     /* Live/FlashCapture */
     case 5: v.FlashIris = clamp(p1, 1, 32); return 1;
-    case 8: case 218: case 224: move(&tilt, 1, msg == 8 ? 1 : msg == 224 ? 2 : 0, 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
-    case 9: case 219: case 225: move(&tilt, -1, msg == 9 ? 1 : msg == 225 ? 2 : 0, 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
-    case 10: case 220: case 226: move(&pan, -1, msg == 10 ? 1 : msg == 226 ? 2 : 0, 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
-    case 11: case 221: case 227: move(&pan, 1, msg == 11 ? 1 : msg == 227 ? 2 : 0, 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
-    case 13: case 222: case 228: move(&v.Zoom, 1, msg == 13 ? 1 : msg == 228 ? 2 : 0, 2000, 0, ZOOM_MAX); return 1;
-    case 14: case 223: case 229: move(&v.Zoom, -1, msg == 14 ? 1 : msg == 229 ? 2 : 0, 2000, 0, ZOOM_MAX); return 1;
+    case 8: case 218: case 224: move(&tilt, 1, speed(msg, 8, 224), 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
+    case 9: case 219: case 225: move(&tilt, -1, speed(msg, 9, 225), 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
+    case 10: case 220: case 226: move(&pan, -1, speed(msg, 10, 226), 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
+    case 11: case 221: case 227: move(&pan, 1, speed(msg, 11, 227), 250, -PTZ_LIMIT, PTZ_LIMIT); return 1;
+    case 13: case 222: case 228: move(&v.Zoom, 1, speed(msg, 13, 228), 2000, 0, ZOOM_MAX); return 1;
+    case 14: case 223: case 229: move(&v.Zoom, -1, speed(msg, 14, 229), 2000, 0, ZOOM_MAX); return 1;
     case 12: stop(&pan); stop(&tilt); return 1;                                     /* PanTiltStop */
     case 15: stop(&v.Zoom); return 1;                                               /* ZoomStop */
     case 18: scaleWidth = p1; scaleHeight = p2; return 1;                           /* ScaleCapturedImage */

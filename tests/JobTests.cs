@@ -545,7 +545,7 @@ namespace WindowsApplication1.Tests
             {
                 var video = Ui.Video(form);
                 int pan = Ui.Camera(ReadPan), tilt = Ui.Camera(ReadTilt);
-                var log = Ui.Log(() => Ui.Raise(video, "OnMouseDoubleClick", Mouse(400, 100)));
+                var log = Ui.Log(() => Ui.Raise(video, "OnMouseDoubleClick", Ui.Mouse(400, 100)));
                 Assert.Equal(new[] { string.Format("VALCam_Control(304, {0}, {1}, 0, 0) = 1", video.iHSize / 2 - 400, 100 - video.iVSize / 2) }, log);
                 Assert.Equal(pan + video.iHSize / 2 - 400, Ui.Camera(ReadPan));
                 Assert.Equal(tilt + 100 - video.iVSize / 2, Ui.Camera(ReadTilt));
@@ -558,15 +558,10 @@ namespace WindowsApplication1.Tests
             });
         }
 
-        static MouseEventArgs Mouse(int x, int y)
-        {
-            return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-        }
-
         static List<string> Drag(Dialog video, int fromX, int fromY, int toX, int toY)
         {
-            Ui.Raise(video, "OnMouseDown", Mouse(fromX, fromY));
-            return Ui.Log(() => Ui.Raise(video, "OnMouseUp", Mouse(toX, toY)));
+            Ui.Raise(video, "OnMouseDown", Ui.Mouse(fromX, fromY));
+            return Ui.Log(() => Ui.Raise(video, "OnMouseUp", Ui.Mouse(toX, toY)));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace WindowsApplication1.Tests
             Ui.WithInit(form =>
             {
                 Ui.Click(form, "radioButton2");
-                var log = Ui.Log(() => Ui.Raise(Ui.Video(form), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 238, 312, 0)));
+                var log = Ui.Log(() => Ui.Raise(Ui.Video(form), "OnMouseDoubleClick", Ui.Mouse(238, 312)));
                 Assert.Equal(new[] { "VALCam_Control(304, 0, 0, 0, 0) = 1" }, log);
             });
         }
@@ -78,10 +78,10 @@ namespace WindowsApplication1.Tests
                 var zoomIn = Ui.Get<Control>(form, "btnZoomIn");
                 var log = Ui.Log(() =>
                 {
-                    Ui.Raise(zoomIn, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                    Ui.Raise(Ui.Get<Control>(form, "btnZoomOut"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Ui.Raise(zoomIn, "OnMouseDown", Ui.Mouse(5, 5));
+                    Ui.Raise(Ui.Get<Control>(form, "btnZoomOut"), "OnMouseDown", Ui.Mouse(5, 5));
                     System.Threading.Thread.Sleep(100);
-                    Ui.Raise(zoomIn, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Ui.Raise(zoomIn, "OnMouseUp", Ui.Mouse(5, 5));
                 });
                 Assert.DoesNotContain(log, line => line.StartsWith("MelneFen_Control(14, "));
                 Assert.True(Ui.Camera(300) > 2000);

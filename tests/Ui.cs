@@ -86,12 +86,17 @@ namespace WindowsApplication1.Tests
             Closing(() => typeof(Control).GetMethod(method, Any).Invoke(control, new object[] { e }));
         }
 
+        public static MouseEventArgs Mouse(int x, int y)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+        }
+
         public static void Press(Form1 form, string button, int holdMilliseconds)
         {
             var control = Get<Control>(form, button);
-            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(control, "OnMouseDown", Mouse(5, 5));
             System.Threading.Thread.Sleep(holdMilliseconds);
-            Raise(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Raise(control, "OnMouseUp", Mouse(5, 5));
         }
 
         public static void Scroll(Form1 form, string bar, int value)
