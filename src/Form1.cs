@@ -2816,6 +2816,7 @@ namespace WindowsApplication1
                 // capture, in btnCapture_Click.
                 txtCapturedScaleWidth.Enabled = true;
                 txtCapturedScaleHeight.Enabled = true;
+                radioRawPixels.Enabled = true;
             }
 
         }

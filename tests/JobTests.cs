@@ -524,7 +524,8 @@ namespace WindowsApplication1.Tests
                 Ui.Type(form, "txtCapturedScaleHeight", 240);
                 Assert.Equal(new Size(320, 240), SavedDdbSize(form));
 
-                Ui.Click(form, "radioRawPixels");
+                Assert.Equal(new[] { "MelneFen_Control(18, 0, 0, 0, 0) = 1" }, Ui.Log(() => Ui.Click(form, "radioRawPixels")));
+                Assert.False(Ui.Get<Control>(form, "txtCapturedScaleWidth").Enabled || Ui.Get<Control>(form, "txtCapturedScaleHeight").Enabled);
                 Assert.Equal(new Size(values.ReturnCropWidth, values.ReturnCropHeight), SavedDdbSize(form));
             });
         }

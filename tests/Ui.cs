@@ -78,6 +78,7 @@ namespace WindowsApplication1.Tests
         public static void Click(Form1 form, string button)
         {
             var control = Get<Control>(form, button);   // a Button or a RadioButton
+            Assert.True(control.Enabled && control.Visible, button + " can't be clicked: it is disabled or hidden");
             Closing(() => control.GetType().GetMethod("PerformClick").Invoke(control, null));
         }
 
