@@ -1019,6 +1019,7 @@ namespace WindowsApplication1
             this.groupBox6.Controls.Add(this.radioButton3);
             this.groupBox6.Controls.Add(this.radioButton2);
             this.groupBox6.Controls.Add(this.radioButton1);
+            this.groupBox6.Enabled = false;
             this.groupBox6.Location = new System.Drawing.Point(8, 560);
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(160, 48);
@@ -3235,6 +3236,7 @@ namespace WindowsApplication1
             btnZoomIn.Enabled = On;
             btnZoomOut.Enabled = On;
             numericUpDownLiveSharpness.Enabled = On;
+            groupBox6.Enabled = On;
 
         }
 

@@ -358,8 +358,11 @@ namespace WindowsApplication1.Tests
         [Fact]
         public void RotationPresetsReachTheCameraAndSizeTheVideoWindow()
         {
-            Ui.WithInit(form =>
+            var form = Ui.Start();
+            try
             {
+                Assert.False(Ui.Get<Control>(form, "radioButton2").Enabled, "rotation before Init");   // no video window yet
+                Ui.Click(form, "btnInitSystem");
                 foreach (var preset in new[] { "radioButton2:90:477:625", "radioButton3:270:477:625", "radioButton1:0:625:477" })
                 {
                     var parts = preset.Split(':');
@@ -369,7 +372,10 @@ namespace WindowsApplication1.Tests
                     Assert.Equal(new Size(int.Parse(parts[2]), int.Parse(parts[3])), Ui.Video(form).ClientSize);
                     Assert.True(Ui.Video(form).Visible);
                 }
-            });
+                Ui.Click(form, "btnCloseCard");
+                Assert.False(Ui.Get<Control>(form, "radioButton3").Enabled, "rotation after Quit");   // the window is closed
+            }
+            finally { Ui.Quit(form); }
         }
         static List<string> Capture(Form1 form, string type, bool preview)
         {
