@@ -3109,6 +3109,8 @@ namespace WindowsApplication1
                 pictureBox1.Size = new System.Drawing.Size(iHScale,iVScale);
                 // The GDI bitmap behind ImageHandle still exists after this call and is released
                 // by DeleteObject in btnClearDDB_Click.
+                if(pictureBox1.Image != null)
+                    pictureBox1.Image.Dispose();
                 pictureBox1.Image = Image.FromHbitmap((IntPtr)ImageHandle);
                 pictureBox1.Visible = true;
 
