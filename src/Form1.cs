@@ -1922,21 +1922,29 @@ namespace WindowsApplication1
 
         private void btnDisplayVideo_Click(object sender, System.EventArgs e)
         {
-            iHSize = Convert.ToInt32(txtHorzSize.Text);
-            iVSize = Convert.ToInt32(txtVertSize.Text);
+            try
+            {
+                iHSize = Convert.ToInt32(txtHorzSize.Text);
+                iVSize = Convert.ToInt32(txtVertSize.Text);
 
-            iHPos = Convert.ToInt32(txtHorzPos.Text);
-            iVPos = Convert.ToInt32(txtVertPos.Text);
+                iHPos = Convert.ToInt32(txtHorzPos.Text);
+                iVPos = Convert.ToInt32(txtVertPos.Text);
 
-            iXCropStart = Convert.ToInt32(txtXCrop.Text);
-            iYCropStart = Convert.ToInt32(txtYCrop.Text);
+                iXCropStart = Convert.ToInt32(txtXCrop.Text);
+                iYCropStart = Convert.ToInt32(txtYCrop.Text);
 
-            DisplayVideoWindow.iHSize = iHSize;
-            DisplayVideoWindow.iVSize = iVSize;
+                DisplayVideoWindow.iHSize = iHSize;
+                DisplayVideoWindow.iVSize = iVSize;
 
-            //Scale Values
-            iHScale = Convert.ToInt32(txtHScale.Text);
-            iVScale = Convert.ToInt32(txtVScale.Text);
+                //Scale Values
+                iHScale = Convert.ToInt32(txtHScale.Text);
+                iVScale = Convert.ToInt32(txtVScale.Text);
+            }
+            catch(FormatException)
+            {
+                MessageBox.Show("Enter whole numbers in the Display Video boxes");
+                return;
+            }
             // Size limits apply only to the unrotated display. For example, a width of 700 becomes
             // 624 and a height of 500 becomes 474, and anything under 100 becomes 100. The rotated
             // presets of 477x625 skip this check.
@@ -2437,8 +2445,16 @@ namespace WindowsApplication1
             // Like the capture sharpness, the Scale Pixels size takes effect on the next capture.
             if(radioScalePixels.Checked)
             {
-                iCapturedScaleWidth = Convert.ToInt32(txtCapturedScaleWidth.Text);
-                iCapturedScaleHeight = Convert.ToInt32(txtCapturedScaleHeight.Text);
+                try
+                {
+                    iCapturedScaleWidth = Convert.ToInt32(txtCapturedScaleWidth.Text);
+                    iCapturedScaleHeight = Convert.ToInt32(txtCapturedScaleHeight.Text);
+                }
+                catch(FormatException)
+                {
+                    MessageBox.Show("Enter whole numbers for the captured width and height");
+                    return;
+                }
                 MelneFen_Control(VC_ScaleCapturedImage,iCapturedScaleWidth,iCapturedScaleHeight,0,0);
             }
         
@@ -2761,7 +2777,14 @@ namespace WindowsApplication1
 
         private void btnSetZoomPos_Click(object sender, System.EventArgs e)
         {
-            MelneFen_Control(VC_SetZoomPosition,Convert.ToInt32(txtZoomPos.Text),0,0,0);
+            try
+            {
+                MelneFen_Control(VC_SetZoomPosition,Convert.ToInt32(txtZoomPos.Text),0,0,0);
+            }
+            catch(FormatException)
+            {
+                MessageBox.Show("Enter a whole number for the zoom position");
+            }
 
         }
 
