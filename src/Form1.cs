@@ -2232,7 +2232,7 @@ namespace WindowsApplication1
             if (radioButtonFlashOff.Checked)
             {
 
-                RedUpDown.Value = (decimal)iRedGain;
+                RedUpDown.Value = iRedGain;
             }
 
             iBlueGain = ReturnValues.ReturnLiveBlue;
@@ -2243,7 +2243,7 @@ namespace WindowsApplication1
             if(radioButtonFlashOff.Checked)
             {
 
-                BlueUpDown.Value = (decimal)iBlueGain;
+                BlueUpDown.Value = iBlueGain;
             }
             // A stored auto-white flag of 1 runs auto white again as soon as the parameters are
             // loaded.
@@ -2258,7 +2258,7 @@ namespace WindowsApplication1
                 iFlashRedGain = 25;
             if(radioButtonFlashOn.Checked)
             {
-                RedUpDown.Value = (decimal)iFlashRedGain;
+                RedUpDown.Value = iFlashRedGain;
             }
 
             if(iFlashBlueGain < -25)
@@ -2268,7 +2268,7 @@ namespace WindowsApplication1
             if(radioButtonFlashOn.Checked)
             {
 
-                BlueUpDown.Value = (decimal)iFlashBlueGain;
+                BlueUpDown.Value = iFlashBlueGain;
             }
 
 
@@ -2276,11 +2276,11 @@ namespace WindowsApplication1
             {
                 // ColorUpDown has a minimum of -25 and the default maximum of 100. A device color
                 // level outside that range throws, because this value is not clamped.
-                ColorUpDown.Value = (decimal)iColorGain;
+                ColorUpDown.Value = iColorGain;
             }
             if (radioButtonFlashOn.Checked)
             {
-                ColorUpDown.Value = (decimal)iFlashColorGain;
+                ColorUpDown.Value = iFlashColorGain;
             }
             if (radioButtonFlashOn.Checked)
             {
@@ -2292,8 +2292,8 @@ namespace WindowsApplication1
 
             // The live sharpness control accepts 1 to 4 and the capture sharpness control accepts
             // 200 to 999. Device values outside these ranges throw on assignment.
-            numericUpDownLiveSharpness.Value = (decimal)FGSharpness;
-            numericUpDownCaptureSharpness.Value = (decimal)CaptureSharpness;
+            numericUpDownLiveSharpness.Value = FGSharpness;
+            numericUpDownCaptureSharpness.Value = CaptureSharpness;
 
             // Any value other than 0 or 1 is shown as correction off. Checking a radio button
             // raises its CheckedChanged, which writes the setting back to the device.
@@ -2521,9 +2521,9 @@ namespace WindowsApplication1
             btnCapture.Text="Live Capture";
             // bFlashOn is cleared before the values are assigned. The ValueChanged handlers read
             // it, so they send these values as live settings rather than flash settings.
-            RedUpDown.Value = (decimal)iRedGain;
-            BlueUpDown.Value = (decimal)iBlueGain;
-            ColorUpDown.Value= (decimal)iColorGain;
+            RedUpDown.Value = iRedGain;
+            BlueUpDown.Value = iBlueGain;
+            ColorUpDown.Value= iColorGain;
             LivAdjustments.Text = "Live Adjustments";
             btnPreviewDefaults.Text="Live Defaults";
             FlashIris_textbox.Text="NA";
@@ -2542,9 +2542,9 @@ namespace WindowsApplication1
             LivAdjustments.Text = "Flash Adjustments";
             // bFlashOn is set first, so the ValueChanged handlers send these values as flash
             // gains.
-            RedUpDown.Value = (decimal)iFlashRedGain;
-            BlueUpDown.Value = (decimal)iFlashBlueGain;
-            ColorUpDown.Value= (decimal)iFlashColorGain;
+            RedUpDown.Value = iFlashRedGain;
+            BlueUpDown.Value = iFlashBlueGain;
+            ColorUpDown.Value= iFlashColorGain;
             btnPreviewDefaults.Text="Flash Defaults";
             FlashIris_textbox.Text=Convert.ToString(FlashIrisLevel);
             SetFlashIrisString();
@@ -2808,8 +2808,8 @@ namespace WindowsApplication1
             {
                 // The controls are only zeroed in live mode. Zeroing them in flash mode would
                 // overwrite the flash gains on the device through ValueChanged.
-                RedUpDown.Value = (decimal)0;
-                BlueUpDown.Value = (decimal)0;
+                RedUpDown.Value = 0;
+                BlueUpDown.Value = 0;
 
             }
             MelneFen_Control(VC_AutoWhite,0,0,0,0);
@@ -3207,9 +3207,9 @@ namespace WindowsApplication1
             IrisDown.Text="Flash Iris Down";
             btnCapture.Text="Flash Capture";
             LivAdjustments.Text = "Flash Adjustments";
-            RedUpDown.Value = (decimal)iFlashRedGain;
-            BlueUpDown.Value = (decimal)iFlashBlueGain;
-            ColorUpDown.Value= (decimal)iFlashColorGain;
+            RedUpDown.Value = iFlashRedGain;
+            BlueUpDown.Value = iFlashBlueGain;
+            ColorUpDown.Value= iFlashColorGain;
             btnPreviewDefaults.Text="Flash Defaults";
             FlashIris_textbox.Text = Convert.ToString(FlashIrisLevel);
             SetFlashIrisString();
@@ -3226,9 +3226,9 @@ namespace WindowsApplication1
             IrisUp.Text="Live Iris Up";
             IrisDown.Text="Live Iris Down";
             btnCapture.Text="Live Capture";
-            RedUpDown.Value = (decimal)iRedGain;
-            BlueUpDown.Value = (decimal)iBlueGain;
-            ColorUpDown.Value= (decimal)iColorGain;
+            RedUpDown.Value = iRedGain;
+            BlueUpDown.Value = iBlueGain;
+            ColorUpDown.Value= iColorGain;
             LivAdjustments.Text = "Live Adjustments";
             btnPreviewDefaults.Text="Live Defaults";
             FlashIris_textbox.Text="NA";
