@@ -3116,16 +3116,12 @@ namespace WindowsApplication1
         }
         void DisplayDDBOnScreen()
         {
-           IntPtr pImage;
-
             if(ImageHandle != 0)
             {
                 // With preview on, DisplayPreviewCapture has already enlarged the form, so it is
                 // only enlarged here when preview was off.
                 if(!radioPreviewOn.Checked)
                 	IncreaseScreenSize();
-
-                pImage = (IntPtr)ImageHandle;
 
                 //Make and place PictureBox on the screen
                 pictureBox1.Location = new System.Drawing.Point(OriginalSize.Width,0);
